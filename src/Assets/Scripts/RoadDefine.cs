@@ -1,0 +1,59 @@
+using UnityEngine;
+
+public class RoadDefine
+{
+    public const float ROAD_SIDE_WIDTH = 5f;
+    public const float ROAD_SIDE_CENTER = 5f;
+    public const int PRECREATE_ROAD_COUNT = 3;
+    public const int ROAD_MAX_COUNT = 5;
+    public const int ROAD_MAX_COUNT_LOTTERY = 5;
+    public const float ROAD_RECYCLE_DISTANCE = 15;
+    public const float ITEM_COLLECTION_DISTANCE = 25;
+    public const float MAGENT_COLLECTION_DISTANCE = 400;
+    public const float DEFAULT_MONSTER_GRAVITY = 10;
+    public const float PRE_CREATE_ITEM_DISTANCE = 200;
+    public const float GIFT_COLLECTION_DISTANCE = 200;
+    public const float CAR_DEAD_DECELERATE_MUL = 2f;  // 2倍减速
+    public const float CAR_INVICIBLE_TIME = 6f;
+    public const float CAR_MAGNET_TIME = 3f;
+    public const float ROAD_CHANGE_LINE_TIME = 0.1f;
+    public const float CHANGE_LINE_MAX_SPEED = 18f;
+    public const float CAR_RESET_ACC_TIME = 0.1f;
+    public const float CAR_COLLISION_REDUCTION = 0.5f;  // 碰撞降速：50%
+    public const float CAR_COLLISION_ADDITION = 0.8f;
+    public const float CAR_COLLISION_ADDITION_REDUCTION_TIME = 0.8f;
+    public const float OBSTACLE_REDUCTION_TIME = 1;  // 经过障碍物恢复时间：1秒
+    public const float ACC_FIELD_MAX_SPEED_ADDITION = 120f;
+    public const float N2O_MAX_SPEED_ADDITION = 65f;  // 氮气加速：65km/h
+    public const float N2O_TOTAL_TIME = 4;  // 氮气总时间
+    public const float ACC_TOTAL_TIME = 20;  // 加速总时间
+    public const float CAR_CRASH_TO_END_TIME = 20f;// 车子坠毁时间
+    public const float BACK_SIDE_COLLISION_DOT = -0.7f;  // 角度大于45度就是追尾了
+    public static Vector3 CAR_CRASH_FWD_ROTATE = new Vector3(-120, 0, 0);
+    public static Vector3 CAR_CRASH_FWD_OFFSET = new Vector3(0, 200, 0);
+    public static Vector3 CAR_CRASH_LEFT_ROTATE = new Vector3(-120, 0, 0);
+    public static Vector3 CAR_CRASH_LEFT_OFFSET = new Vector3(0, 200, 0);
+    public static Vector3 CAR_CRASH_RIGHT_ROTATE = new Vector3(-120, 0, 0);
+    public static Vector3 CAR_CRASH_RIGHT_OFFSET = new Vector3(0, 200, 0);
+    public const float CAR_ROTATE_FIRST_STEP = 18;
+    public const float CAR_ROTATE_FIRST_TIME = 0.15f;
+    public const float CAR_ROTATE_SECOND_STEP = 8;
+    public const float CAR_ROTATE_SECOND_TIME = 0.05f;
+    public const float CAR_ROTATE_THIRD_STEP = -4;
+    public const float CAR_ROTATE_THIRD_TIME = 0.1f;
+    public const float CAR_ROTATE_FOURTH_STEP = 0;
+    public const float CAR_ROTATE_FOURTH_TIME = 0.05f;
+    public const float CAR_GRAVITY = 9.8f;  // 重力加速度
+    public static Vector3 TRAMPOLINE_DIR_POWER = new Vector3(0, 2, 0.2f);  // 默认的起跳力和角度
+    public static float[] TRAMPOLINE_BOUNCE_VEL = new float[]{10, 5, 2};  // 连续跳跃:3下后就没有弹跳力
+    public static Vector3 TRAMPOLINE_CHECK_GROUND_LIGHT = new Vector3(0, -1, 1);
+    public const float TRAMPOLINE_ACC_TIME = 7;  // 蹦蹦床加速时间：7秒
+    public const float TRAMPOLINE_MAX_ADDITION = 12;  // 蹦蹦床最大加成：12公里每小时
+    public const float TRAMPOLINE_MIN_ADDITION = 9;  // 蹦蹦床最小加成：9公里每小时
+    public const float TRAMPOLINE_DROP_BOUNCE_MAX_TIME = 2;  // 2秒内落地再次起跳系数增加
+    public const float TRAMPOLINE_AIR_ROTATE_COEFFICIENT = 1;  // 空中旋转系数
+    public const float TRAMPOLINE_END_TERMINATE_RANGE = 150;  // 最后进蹦蹦床的时候马上结束加速-防止结束前能量没加完
+    public const float WHEEL_ROTATE_ANGLE_PER_SECOND = 50;  // 没个轮子秒旋转50度
+    public const float WHEEL_ROTATE_ATTACH_MAX_SPEED = 150;  // 车辆最大转速150km
+    public const float TO_LANE_TIME = 0.2f; 
+}

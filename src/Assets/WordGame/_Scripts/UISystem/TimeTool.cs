@@ -1,0 +1,46 @@
+using System.Collections.Generic;
+using System.Timers;
+
+public class TimeTool
+{
+   private static object mLock = new object();
+    private static TimeTool mInstance = null;
+
+    public static TimeTool Instance
+    {
+        get
+        {
+            lock (mLock)
+            {
+                if (mInstance == null)
+                {
+                    mInstance = new TimeTool();
+                }
+                return mInstance;
+            }
+        }
+    }
+    List<Timer> timers = new List<Timer>();
+
+  public  Timer CreatBackCount(double totalSeconds,ElapsedEventHandler backCallFun)
+    {
+        Timer _timer = new Timer(1000 * totalSeconds);
+        _timer.Start();
+        _timer.Elapsed += new ElapsedEventHandler(backCallFun);
+        timers.Add(_timer);
+        return _timer;
+    }
+   
+    /// <summary>
+    /// 结束时间tools
+    /// </summary>
+    public void AutoStop()
+    {
+        for (int i=0;i<timers.Count;i++)
+        { 
+            timers[i].Stop();
+            timers[i].Dispose();
+        }
+        timers.Clear();
+    }
+}

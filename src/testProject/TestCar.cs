@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class TestCar : MonoBehaviour {
+
+	CarBase mcar;
+	CarBase mEn;
+
+    public TestCar() {
+    }
+}
