@@ -143,6 +143,7 @@ public class EffectItem : MonoBehaviour
 		if (bigger != 1)
 		{
 			ScaleParticleSystem(1/bigger);
+			IsBigger = false;
 			bigger = 1;
 		}
 	}

@@ -20,11 +20,11 @@ public class TimeTool
             }
         }
     }
-    List<Timer> timers = new List<Timer>();
+    List<System.Timers.Timer> timers = new List<System.Timers.Timer>();
 
-  public  Timer CreatBackCount(double totalSeconds,ElapsedEventHandler backCallFun)
+  public  System.Timers.Timer CreatBackCount(double totalSeconds,ElapsedEventHandler backCallFun)
     {
-        Timer _timer = new Timer(1000 * totalSeconds);
+        System.Timers.Timer _timer = new System.Timers.Timer(1000 * totalSeconds);
         _timer.Start();
         _timer.Elapsed += new ElapsedEventHandler(backCallFun);
         timers.Add(_timer);
