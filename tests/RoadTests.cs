@@ -27,7 +27,8 @@ public class RoadTests
         road.ResetRoadPos(new Vector3(5.5f, 0, 0));
         Assert.Equal(1, road.pCurrentIndex);
         Assert.Equal(0, road.pLastChangeSide);
-        Assert.False(road.ChangeSide(1) && road.ChangeSide(1));
+        Assert.True(road.ChangeSide(1));
+        Assert.False(road.ChangeSide(1));
     }
 
     [Fact]

@@ -11,15 +11,12 @@ namespace UnityEngine
     {
         public virtual string name { get; set; }
 
+        /// <summary>
+        /// Destroys the GameObject and its children: they leave the engine.
+        /// </summary>
         public static void Destroy(Object obj)
         {
-            GameObject gameObject = obj as GameObject;
-            if (gameObject == null)
-            {
-                Component component = (Component)obj;
-                component.gameObject.mComponents.Remove(component);
-                return;
-            }
+            GameObject gameObject = (GameObject)obj;
             gameObject.SetActive(false);
             gameObject.transform.parent = null;
             foreach (Transform child in gameObject.transform.mChildren.ToArray())
