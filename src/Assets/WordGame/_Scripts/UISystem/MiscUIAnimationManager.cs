@@ -15,9 +15,13 @@ public class MiscUIAnimationManager : SingletonNoMono<MiscUIAnimationManager>
     public EffectSometing PlayEffect(Transform parent, string path, Vector3 scale, UIBoxBase box, bool loop, bool isAsChild)
     {
         Transform effect = SpawnManager.Instance.SpawnEffect(path);
-        effect.parent = parent ?? box.transform;
+        effect.parent = parent != null ? parent : box.transform;
         effect.localScale = scale;
-        EffectItem item = effect.GetComponent<EffectItem>() ?? effect.gameObject.AddComponent<EffectItem>();
+        EffectItem item = effect.GetComponent<EffectItem>();
+        if (item == null)
+        {
+            item = effect.gameObject.AddComponent<EffectItem>();
+        }
         item.InitEffect(path, effect.parent.position, loop, isAsChild);
         item.PlayEffect();
 
