@@ -273,7 +273,7 @@ public class GiftControlObject
     public EffectSometing effSomething1 = new EffectSometing();
     public EffectSometing effSomething2 = new EffectSometing();
     public EffectSometing effSomething3 = new EffectSometing();
-    public EffectSometing effSomething_Btm = new EffectSometing();
+    public EffectSometing effSomething_Btn = new EffectSometing();
     public EffectSometing effSomething_Bg = new EffectSometing();
 
     public void InitOnCreate(UIBoxBase uiboxbase, int type = 0)
@@ -336,9 +336,9 @@ public class GiftControlObject
             {
                 effSomething3.pSystem.Simulate(Time.unscaledDeltaTime, true, false);
             }
-            if (effSomething_Btm.pSystem != null)
+            if (effSomething_Btn.pSystem != null)
             {
-                effSomething_Btm.pSystem.Simulate(Time.unscaledDeltaTime, true, false);
+                effSomething_Btn.pSystem.Simulate(Time.unscaledDeltaTime, true, false);
             }
         }
     }
@@ -365,9 +365,9 @@ public class GiftControlObject
     {
 
         yield return new WaitForSeconds(clipLength);
-        effSomething_Btm = MiscUIAnimationManager.Instance.PlayEffect(EffectTf_Btn, "Prefabs/Effects/libao_04",
+        effSomething_Btn = MiscUIAnimationManager.Instance.PlayEffect(EffectTf_Btn, "Prefabs/Effects/libao_04",
             new Vector3(1f, 1f, 1f), uiBoxBase, true, false);
-        EffectTfID_Btn = effSomething_Btm.EffectID;
+        EffectTfID_Btn = effSomething_Btn.EffectID;
     }
 
     IEnumerator StartMethod_Bg(float clipLength)
