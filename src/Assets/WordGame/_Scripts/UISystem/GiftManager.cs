@@ -385,8 +385,6 @@ public class GiftControlObject
         effSomething3 = MiscUIAnimationManager.Instance.PlayEffect(EffectTf3,
         "Prefabs/Effects/libao_02", new Vector3(1f, 1f, 360f), uiBoxBase, false, false);
 
-        int effID = effSomething3.EffectID;
-
-        return effID;
+        return effSomething3.EffectID;
     }
 }
