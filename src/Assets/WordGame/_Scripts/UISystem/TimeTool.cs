@@ -26,7 +26,7 @@ public class TimeTool
     {
         System.Timers.Timer _timer = new System.Timers.Timer(1000 * totalSeconds);
         _timer.Start();
-        _timer.Elapsed += new ElapsedEventHandler(backCallFun);
+        _timer.Elapsed += backCallFun;
         timers.Add(_timer);
         return _timer;
     }
